@@ -55,5 +55,24 @@ namespace WiegandSetting.Tests
                 Assert.Equal(9600, frmMain.comport.BaudRate);
             });
         }
+
+        [Fact]
+        public void FirmwareUpdateFailsOnAMissingFileOrASilentPort()
+        {
+            File.WriteAllBytes("image.bin", new byte[10]);
+            frmMain form = Start();
+
+            WithModal("frmUpdateFirmware", () => Click(form, "MenuUpFW"), dialog =>
+            {
+                TextBox file = Get<TextBox>(dialog, "txtFile");
+                Button update = Get<Button>(dialog, "btnUpdate");
+
+                file.Text = "missing.bin";
+                Assert.Equal("The firmware update failed.", Message(update.PerformClick));
+                file.Text = "image.bin";
+                Assert.Equal("The firmware update failed.", Message(update.PerformClick));
+                Assert.False(frmMain.comport.IsOpen);
+            });
+        }
     }
 }
