@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using WiegandSetting;
 using Xunit;
 
 // The tests share the serial ports, the working folder and language.ini.
