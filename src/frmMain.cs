@@ -329,6 +329,10 @@ namespace WiegandSetting
                                 cbbWiegand.SelectedIndex = 6;
                                 str = resources.GetString("W64");
                                 break;
+                            // No header or an unknown code confirms nothing, so nothing is stored.
+                            default:
+                                str = "";
+                                break;
                         }
                         currentWiegand = str;
                     }
@@ -618,6 +622,7 @@ namespace WiegandSetting
             frmUpdateFirmware dlg = new frmUpdateFirmware();
 
             dlg.ShowDialog();
+            dlg.Dispose();
 
             try
             {
@@ -643,6 +648,7 @@ namespace WiegandSetting
         {
             frmAbout dlg = new frmAbout();
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         private void COMmenu_Click(object sender, EventArgs e)

@@ -40,6 +40,7 @@ namespace WiegandSetting
             {
                 txtFile.Text = dlg.FileName;
             }
+            dlg.Dispose();
         }
 
         /// <summary>

@@ -35,12 +35,15 @@ namespace WiegandSetting.Tests
             frmMain form = Start();
             string version = typeof(frmMain).Assembly.GetName().Version.ToString();
 
+            Form shown = null;
             WithModal("frmAbout", () => Click(form, "MenuAbout"), about =>
             {
+                shown = about;
                 Assert.Equal(version, Get<Label>(about, "lblVersion").Text.Split(' ')[1]);
                 Get<Button>(about, "btnOK").PerformClick();
                 Assert.Equal(DialogResult.OK, about.DialogResult);
             });
+            Assert.True(shown.IsDisposed);
         }
 
         [Fact]
@@ -48,12 +51,15 @@ namespace WiegandSetting.Tests
         {
             frmMain form = Start();
 
+            Form shown = null;
             WithModal("frmUpdateFirmware", () => Click(form, "MenuUpFW"), dialog =>
             {
+                shown = dialog;
                 Assert.Equal("Please choose a firmware file.", Message(() => Get<Button>(dialog, "btnUpdate").PerformClick()));
                 Assert.False(frmMain.comport.IsOpen);
                 Assert.Equal(9600, frmMain.comport.BaudRate);
             });
+            Assert.True(shown.IsDisposed);
         }
 
         [Fact]

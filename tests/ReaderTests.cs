@@ -63,6 +63,18 @@ namespace WiegandSetting.Tests
                 Assert.Equal("The reader did not take this format.", Message(Get<Button>(form, "btnApply").PerformClick));
                 Assert.Equal(0, formats.SelectedIndex);
             }
+
+            // A reader that reports a code the program does not know confirms nothing.
+            using (new Reader("--format 99 --refuse 40"))
+            {
+                frmMain form = Start();
+                Button apply = Get<Button>(form, "btnApply");
+
+                Get<ComboBox>(form, "cbbWiegand").SelectedIndex = 4;
+                Assert.Equal("The reader did not take this format.", Message(apply.PerformClick));
+                Assert.NotEqual("Current: Wiegand 40", Status(form, "toolStripStatusLabel2"));
+                Assert.True(apply.Enabled);
+            }
         }
 
         [Fact]
