@@ -33,8 +33,8 @@ namespace WiegandSetting
         private byte[] TxW34 = new byte[4] { 0x55, 0x55, 0x22, 0xCC };
         private byte[] TxW40 = new byte[4] { 0x55, 0x55, 0x28, 0xD2 };
         private byte[] TxW32R = new byte[4] { 0x55, 0x55, 0x84, 0x2E };
-        private byte[] TxW56R = new byte[4] { 0x55, 0x55, 0x38, 0xE2 };
-        private byte[] TxW64R = new byte[4] { 0x55, 0x55, 0x40, 0xEA };
+        private byte[] TxW56 = new byte[4] { 0x55, 0x55, 0x38, 0xE2 };
+        private byte[] TxW64 = new byte[4] { 0x55, 0x55, 0x40, 0xEA };
 
 
 
@@ -582,11 +582,11 @@ namespace WiegandSetting
                     }
                     if (cbbWiegand.SelectedIndex == 5)
                     {
-                        comport.Write(TxW56R, 0, 4);
+                        comport.Write(TxW56, 0, 4);
                     }
                     if (cbbWiegand.SelectedIndex == 6)
                     {
-                        comport.Write(TxW64R, 0, 4);
+                        comport.Write(TxW64, 0, 4);
                     }
                 }
 
