@@ -117,7 +117,7 @@ namespace WiegandSetting
         private void MainForm_Load(object sender, EventArgs e)
         {
             bInit = true;
-            LoadLanguageconfig();
+            LoadLanguageConfig();
             SetLanguage();
 
             comport.BaudRate = 9600;
@@ -896,7 +896,7 @@ namespace WiegandSetting
             sw.Close();
         }
 
-        private void LoadLanguageconfig()
+        private void LoadLanguageConfig()
         {
             // With no file, the culture the thread started with stays in effect.
             if (!File.Exists("language.ini"))
