@@ -465,7 +465,7 @@ namespace WiegandSetting
 
                         if (RxData[2] == 132)
                         {
-                            cbbWiegand.SelectedIndex = 2; //32
+                            cbbWiegand.SelectedIndex = 2; //32R
                         }
 
                         if (RxData[2] == 34)
